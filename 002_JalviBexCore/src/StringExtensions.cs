@@ -129,12 +129,12 @@ namespace JalviBex.Core
         }
 
         /// <summary>
-        /// Length equal to index is still cut and suffixed, so "abcde".WrapAt(5) gives "abcde..."
-        /// of up to index + 3 characters.
+        /// A text no longer than index is kept whole; a longer one is cut at index and suffixed,
+        /// giving up to index + 3 characters.
         /// </summary>
         public static string WrapAt(this string target, int index)
         {
-            if (target.Length < index)
+            if (target.Length <= index)
                 return target;
 
             var result = target.Substring(0, index);
@@ -307,9 +307,8 @@ namespace JalviBex.Core
 
         static string GetSummaryByCriteria(string content, int minSize, int maxSize, string criteria)
         {
-            // The search starts at minSize - 1, so minSize 0 throws; the kept text includes the
-            // first character of the criterion.
-            for (var index = content.IndexOf(criteria, minSize - 1, StringComparison.CurrentCultureIgnoreCase);
+            // The kept text includes the first character of the criterion.
+            for (var index = content.IndexOf(criteria, minSize, StringComparison.CurrentCultureIgnoreCase);
                  index != -1;
                  index = content.IndexOf(criteria, index + 1, StringComparison.CurrentCultureIgnoreCase))
             {
