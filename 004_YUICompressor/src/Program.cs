@@ -74,23 +74,25 @@ namespace YUICompressor
 			var fileName = Path.GetFileName(file);
 			Console.WriteLine("Compressing file: " + fileName);
 
-			// The writer is opened before the source is read, so an existing output file is
-			// overwritten.
-			using (var streamWriter = new StreamWriter(Path.Combine(outputDirectory, fileName)))
+			// The source is read and compressed before the writer is opened, so compressing in
+			// place doesn't empty it; an existing output file is overwritten.
+			string result;
 			using (var sr = new StreamReader(file))
 			{
 				if (fileName.ToLowerInvariant().EndsWith("css"))
 				{
-					var result = CssCompressor.Compress(sr.ReadToEnd());
-					streamWriter.Write(result);
+					result = CssCompressor.Compress(sr.ReadToEnd());
 				}
 				else
 				{
 					// Any file not ending in "css" goes to the script compressor, including
 					// single-file input of another type.
-					var result = JavaScriptCompressor.Compress(sr.ReadToEnd(), false);
-					streamWriter.Write(result);
+					result = JavaScriptCompressor.Compress(sr.ReadToEnd(), false);
 				}
+			}
+			using (var streamWriter = new StreamWriter(Path.Combine(outputDirectory, fileName)))
+			{
+				streamWriter.Write(result);
 			}
 
 		}

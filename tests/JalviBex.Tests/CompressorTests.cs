@@ -39,6 +39,18 @@ namespace JalviBex.Tests
         }
 
         [Fact]
+        public void CompressesInPlaceWithoutLosingTheSource()
+        {
+            var refused = Path.Combine(_input, "refused.js");
+            File.WriteAllText(refused, "var = ;");
+            YUICompressor.Program.Main(new[] { Path.Combine(_input, "site.css"), _input });
+            Assert.Throws<InvalidOperationException>(() => YUICompressor.Program.Main(new[] { refused, _input }));
+
+            Assert.Equal("body{color:#f00}", File.ReadAllText(Path.Combine(_input, "site.css")));
+            Assert.Equal("var = ;", File.ReadAllText(refused));
+        }
+
+        [Fact]
         public void MinifiesFolderTreeSkippingHiddenFoldersAndOtherFiles()
         {
             YUICompressor.Program.Main(new[] { _input, _output });
