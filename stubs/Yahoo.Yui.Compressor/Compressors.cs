@@ -1,5 +1,5 @@
 // Replacement for the Yahoo.Yui.Compressor library, which no registry serves here: only the two
-// calls that 004_YUICompressor makes, handing the minifying to the NUglify package.
+// calls that YUICompressor makes, handing the minifying to the NUglify package.
 using System;
 using System.Linq;
 using NUglify;
