@@ -17,20 +17,20 @@ namespace JalviBex.Core
 
         public static string NewLine2Br(this string str)
         {
-            var newline = (char)10;
-            var ret = (char)13;
+            var newline = '\n';
+            var carriageReturn = '\r';
             
             // Carriage returns are removed first so "a\r\nb" becomes "a<br />b" with one break.
-            str = str.Replace(ret.ToString(), "");
+            str = str.Replace(carriageReturn.ToString(), "");
             str = str.Replace(newline.ToString(), "<br />");
             return str;
         }
 
         public static string NewLine2Paragraph(this string str)
         {
-            var ret = (char)13;
+            var carriageReturn = '\r';
             
-            str = str.Replace(ret.ToString(), "");
+            str = str.Replace(carriageReturn.ToString(), "");
             // RemoveEmptyEntries keeps blank lines from producing empty paragraphs, so "a\n\nb"
             // gives two.
             var paragraphs=str.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
@@ -207,8 +207,7 @@ namespace JalviBex.Core
                 url = string.Format("http://{0}", url);
 
             var uri = new System.Uri(url);
-            var result = string.Format("{0}://{1}",uri.Scheme, uri.Host);
-            return result;
+            return string.Format("{0}://{1}",uri.Scheme, uri.Host);
         }
 
         public static string GetURLHash(this string url)
@@ -243,8 +242,7 @@ namespace JalviBex.Core
 
         public static string UrlEncode(this string val)
         {
-            val = HttpUtility.UrlEncode(val);
-            return val;
+            return HttpUtility.UrlEncode(val);
         }
 
         public static string UrlDecode(this string val)
