@@ -27,7 +27,7 @@ namespace JalviBex.LiveWriterPlugIn {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkDNSO = new System.Windows.Forms.CheckBox();
             this.chkDNK = new System.Windows.Forms.CheckBox();
-            this.chkDNB = new System.Windows.Forms.CheckBox();
+            this.chkJalviBex = new System.Windows.Forms.CheckBox();
             this.chkWDV = new System.Windows.Forms.CheckBox();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
@@ -47,7 +47,7 @@ namespace JalviBex.LiveWriterPlugIn {
             this.groupBox1.Controls.Add(this.chkWDV);
             this.groupBox1.Controls.Add(this.chkDNSO);
             this.groupBox1.Controls.Add(this.chkDNK);
-            this.groupBox1.Controls.Add(this.chkDNB);
+            this.groupBox1.Controls.Add(this.chkJalviBex);
             this.groupBox1.Location = new System.Drawing.Point(12, 13);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(200, 114);
@@ -77,16 +77,16 @@ namespace JalviBex.LiveWriterPlugIn {
             this.chkDNK.UseVisualStyleBackColor = true;
             this.chkDNK.CheckedChanged += new System.EventHandler(this.chkDNK_CheckedChanged);
             // 
-            // chkDNB
+            // chkJalviBex
             // 
-            this.chkDNB.AutoSize = true;
-            this.chkDNB.Location = new System.Drawing.Point(14, 21);
-            this.chkDNB.Name = "chkDNB";
-            this.chkDNB.Size = new System.Drawing.Size(91, 17);
-            this.chkDNB.TabIndex = 4;
-            this.chkDNB.Text = "JalviBex";
-            this.chkDNB.UseVisualStyleBackColor = true;
-            this.chkDNB.CheckedChanged += new System.EventHandler(this.chkDNB_CheckedChanged);
+            this.chkJalviBex.AutoSize = true;
+            this.chkJalviBex.Location = new System.Drawing.Point(14, 21);
+            this.chkJalviBex.Name = "chkJalviBex";
+            this.chkJalviBex.Size = new System.Drawing.Size(91, 17);
+            this.chkJalviBex.TabIndex = 4;
+            this.chkJalviBex.Text = "JalviBex";
+            this.chkJalviBex.UseVisualStyleBackColor = true;
+            this.chkJalviBex.CheckedChanged += new System.EventHandler(this.chkJalviBex_CheckedChanged);
             // 
             // chkWDV
             // 
@@ -121,7 +121,7 @@ namespace JalviBex.LiveWriterPlugIn {
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.CheckBox chkDNSO;
         private System.Windows.Forms.CheckBox chkDNK;
-        private System.Windows.Forms.CheckBox chkDNB;
+        private System.Windows.Forms.CheckBox chkJalviBex;
         private System.Windows.Forms.CheckBox chkWDV;
     }
 }

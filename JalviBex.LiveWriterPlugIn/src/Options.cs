@@ -32,7 +32,7 @@ namespace JalviBex.LiveWriterPlugIn {
             _settings.EnableDotNetKicks = ((CheckBox) sender).Checked;
         }
 
-        private void chkDNB_CheckedChanged(object sender, EventArgs e) {
+        private void chkJalviBex_CheckedChanged(object sender, EventArgs e) {
             _settings.EnableJalviBex = ((CheckBox)sender).Checked;
         }
 
@@ -45,7 +45,7 @@ namespace JalviBex.LiveWriterPlugIn {
         /// just read.
         /// </summary>
         private void Options_Load(object sender, EventArgs e) {
-            chkDNB.Checked = _settings.EnableJalviBex;
+            chkJalviBex.Checked = _settings.EnableJalviBex;
             chkDNK.Checked = _settings.EnableDotNetKicks;
             chkDNSO.Checked = _settings.EnableDotNetShoutOut;
             chkWDV.Checked = _settings.EnableWebDevVote;

@@ -70,7 +70,7 @@ namespace JalviBex.Tests
                 Application.Idle -= onIdle;
                 var dialog = Application.OpenForms[0];
                 Func<string, CheckBox> box = name => (CheckBox)dialog.Controls.Find(name, true)[0];
-                shown = string.Join(",", box("chkDNB").Checked, box("chkDNK").Checked, box("chkDNSO").Checked, box("chkWDV").Checked);
+                shown = string.Join(",", box("chkJalviBex").Checked, box("chkDNK").Checked, box("chkDNSO").Checked, box("chkWDV").Checked);
                 box("chkWDV").Checked = true;
                 storedWhileOpen = _store.GetBoolean("enableWebDevVote", false);
                 ((Button)dialog.Controls.Find("BtnOk", true)[0]).PerformClick();
